@@ -36,9 +36,10 @@ public static class Program
             bar.gradient = new Gradient { colors = new[] { new Color(1, 0, 0), new Color(0, 1, 0) } };
             return bar;
         }
-        void WireBall(GameObject o, dynamic ball, string suffix)
+        void WireBall(MonoBehaviour script, string suffix)
         {
-            o.AddComponent<Rigidbody2D>();
+            script.gameObject.AddComponent<Rigidbody2D>();
+            dynamic ball = script;
             ball.healthBar = Bar("HealthBar" + suffix);
             ball.healthBar2 = Bar("EnemyBar" + suffix);
             ball.IMSPEED = Inactive("SpeedUp");
@@ -54,9 +55,8 @@ public static class Program
         player2.transform.position = new Vector2(0, 5);
         racketObject.AddComponent<Death>().Player2 = player2;
         var ballObject = Make("Ball", "Player", 0, -3);
-        WireBall(ballObject, ballObject.AddComponent<Ball>(), "");
-        var ball2Object = Make("Ball2", "Player", 3, -3);
-        WireBall(ball2Object, ball2Object.AddComponent<Ball2>(), "2");
+        WireBall(ballObject.AddComponent<Ball>(), "");
+        WireBall(Make("Ball2", "Player", 3, -3).AddComponent<Ball2>(), "2");
         new GameObject("Enemy").AddComponent<Enemy1>().healthBar2 = Bar("Enemy1Bar");
         Make("Block", "Block", -2, 3).AddComponent<Block>().Clock = Inactive("Clock");
         Make("BlockTwo", "Block", 2, 3).AddComponent<BlockTwo>().Clock2 = Inactive("Clock2");

@@ -6,9 +6,9 @@ namespace UnityEngine.UI;
 public class Slider : Component
 {
     float current;
-    public float minValue, maxValue = 1;
-    public float value { get => current; set => current = Math.Clamp(value, minValue, maxValue); }
-    public float normalizedValue => (value - minValue) / (maxValue - minValue);
+    public float maxValue = 1;
+    public float value { get => current; set => current = Math.Clamp(value, 0, maxValue); }
+    public float normalizedValue => value / maxValue;
 }
 
 public class Image : Component

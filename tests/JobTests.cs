@@ -29,10 +29,15 @@ public class JobTests
     }
 
     [Fact]
-    public void Ball2HasAnEnemyBarOf44()
+    public void Ball2HasAnEnemyBarOf44AndWinsAt44()
     {
+        var ball2 = Get<Ball2>("Ball2");
+        ball2.score = 42;
+        Play("collide Ball2 Slow");
         Play("collide Ball2 Block");
-        Assert.Equal(43, Get<Ball2>("Ball2").currentHealth2);
+        Assert.Equal((43, 49.5f), (ball2.currentHealth2, ball2.speed));
+        Play("collide Ball2 BlockTwo");
+        Assert.True(Find("WinPanel2").activeSelf);
     }
 
     [Fact]
@@ -137,7 +142,7 @@ public class JobTests
         Assert.Equal(201, Get<Ball>("Ball").speed);
         Assert.NotNull(Find("SpeedUp(Clone)"));
         Play("collide Ball Slow");
-        Assert.Equal(1, Get<Ball>("Ball").speed);
+        Assert.Equal(100, Get<Ball>("Ball").speed);
     }
 
     [Fact]

@@ -88,7 +88,7 @@ public class Ball : MonoBehaviour
         }
         if (col.gameObject.tag == "SLOW")
         {
-            speed -= speed-1;
+            speed -= (speed+1)/2;
         }
         if (col.gameObject.tag=="Block")
         {

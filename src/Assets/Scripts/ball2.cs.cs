@@ -38,7 +38,7 @@ public class Ball2 : MonoBehaviour
     }
     private void Update()
     {
-        if (score >= 46)
+        if (score >= 44)
         {
             WinPanel.SetActive(true);
             Destroy(this.gameObject);
@@ -87,7 +87,7 @@ public class Ball2 : MonoBehaviour
         }
         if (col.gameObject.tag == "SLOW")
         {
-            speed -= speed - 1;
+            speed -= (speed + 1) / 2;
         }
         if (col.gameObject.tag == "Block")
         {

@@ -8,7 +8,7 @@ public class Block_Bomb : MonoBehaviour
     public GameObject Explosion;
     public GameObject Ball;
     public GameObject Racket;
-    #region Mthodes
+    #region Methodes
     private void Start()
     {
         ballInitialPosition = Ball.transform.position;

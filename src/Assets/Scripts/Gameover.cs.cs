@@ -6,7 +6,7 @@ public class GameOverZone : MonoBehaviour
     private Vector2 racketInitialPosition;
     public GameObject Ball;
     public GameObject Racket;
-    #region MÃ©thodes
+    #region Methodes
     private void Start()
     {
         ballInitialPosition = Ball.transform.position;

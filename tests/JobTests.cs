@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 using static Program;
 
-// The scene is one for the whole process: the tests of this one class run one after another.
+// One scene for the whole process: this class's tests run one after another.
 public class JobTests
 {
     public JobTests() => Load();

@@ -39,7 +39,7 @@ public class Ball : MonoBehaviour
     }
     private void Update()
     {
-         if (score >= 46)
+         if (score >= maxHealth2)
          {
              WinPanel.SetActive(true);
              Destroy(this.gameObject);

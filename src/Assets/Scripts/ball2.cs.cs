@@ -38,7 +38,7 @@ public class Ball2 : MonoBehaviour
     }
     private void Update()
     {
-        if (score >= 44)
+        if (score >= maxHealth2)
         {
             WinPanel.SetActive(true);
             Destroy(this.gameObject);
